@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime => 0.02f;
-        public static float time => (float)EngineHost.now;
     }
 
     public static class Input

@@ -49,7 +49,6 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public static Quaternion identity => new Quaternion();
     }
 
     public static class Mathf
