@@ -48,7 +48,7 @@ public class MoverJugador : MonoBehaviour
 
 
         // Aquí se le añade una capa extra de salta para cuando salte después de la caída libre por un agujero
-        if (Input.GetKeyDown(KeyCode.Space) && !saltoPresionado && totalSaltos >= 0)
+        if (Input.GetKeyDown(KeyCode.Space) && !saltoPresionado && totalSaltos > 0)
         {
             quiereSaltar = true;
         }
