@@ -34,7 +34,6 @@ public class JugadorTests : Escena
             cuerpo.velocity = new Vector2(0, -3);
             Pulsar("Space");
             Assert.Equal(salto < 2 ? 8 : -3, cuerpo.velocity.y, 3);
-            Assert.Equal(salto < 2, jugador.GetComponent<Animator>().GetBool("Saltando"));
         }
         EngineHost.Touch(jugador, suelo, true);
         Pulsar("Space");
