@@ -12,10 +12,10 @@ public class PowerUpSalto : MonoBehaviour
             gameObject.SetActive(false);
             // The object is only deactivated, not destroyed, so this Invoke still fires and
             // restores the jump before removing it.
-            Invoke("restablecerVelocidad", 5f);
+            Invoke("restablecerSalto", 5f);
         }
     }
-    private void restablecerVelocidad()
+    private void restablecerSalto()
     {
         MoverJugador.multiplicadorFuerzaSalto = 1f;
         Destroy(gameObject);
